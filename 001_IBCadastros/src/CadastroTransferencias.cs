@@ -1,0 +1,18 @@
+namespace IB.Cadastros
+{
+    /// <summary>
+    /// Records transfers through the repository from the loaded factory.
+    /// </summary>
+    public class CadastroTransferencias
+    {
+        CamadaAcessoDados.IRepositorioTransferencias transferencias;
+        public CadastroTransferencias()
+        {
+            transferencias =  FabricaAbstrata.GetInstancia().RepositorioTranferencia;
+        }
+        public void Inserir(Dados.Transferencia transferencia)
+        {
+            transferencias.Inserir(transferencia);
+        }
+    }
+}

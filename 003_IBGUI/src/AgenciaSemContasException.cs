@@ -1,0 +1,10 @@
+namespace IB.GUI {
+    using System;
+
+	public class AgenciaSemContasException : System.Exception
+	{
+		public AgenciaSemContasException()
+		{
+		}
+	}
+}
