@@ -135,7 +135,7 @@ namespace IB.GUI {
 				if(contaOrigemDSConta.Conta.Rows.Count > 0 && contaDestinoDSConta.Conta.Rows.Count > 0)
 				{	
 					IB.Dados.Transferencia transferencia = new IB.Dados.Transferencia();
-					transferencia.Transacao.AddTransacaoRow(dataTransacao ,(IB.Util.Transformacoes.TipoTransacaoToString(IB.Util.TipoTransacao.Transferencia)));
+					transferencia.Transacao.AddTransacaoRow(dataTransacao ,(IB.Util.Transformacoes.TipoTransacaoToString(IB.Util.TipoTransacao.TRANSFERENCIA)));
 					transferencia.Transferencia.AddTransferenciaRow(agenciaDestino,agenciaOrigem,contaDestino,contaOrigem,0 ,valor);
 
 					Session["Transferencia"]    = transferencia;
