@@ -1,5 +1,9 @@
 #!/usr/bin/env bash
-# Builds every part and runs the tests.
+# Builds every part, starts the site (start.sh) and runs the tests, the pages' ones against the site.
 set -e
 cd "$(dirname "$0")"
-dotnet test IB.slnx
+export IB_PORT=${IB_PORT:-8080}
+export IB_URL=http://127.0.0.1:$IB_PORT/
+bash start.sh
+trap 'bash stop.sh' EXIT
+dotnet test IB.slnx --no-build

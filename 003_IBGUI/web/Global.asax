@@ -1,0 +1,1 @@
+<%@ Application Inherits="IB.GUI.Global" %>
