@@ -18,6 +18,8 @@ error_log $run/nginx.log;
 events {}
 http {
   access_log off;
+  charset utf-8;
+  charset_types text/html application/javascript;
   client_body_temp_path $run;
   fastcgi_temp_path $run;
   server {
@@ -37,4 +39,5 @@ CONF
 echo $! > "$run/fastcgi.pid"
 nginx -c "$run/nginx.conf"
 for i in $(seq 60); do curl -sf -o /dev/null "http://127.0.0.1:$port/Default.aspx" && break; sleep 1; done
+curl -sf -o /dev/null "http://127.0.0.1:$port/Default.aspx" || { cat "$run/fastcgi.log"; exit 1; }
 echo "IB: http://127.0.0.1:$port/"
