@@ -19,7 +19,7 @@ events {}
 http {
   access_log off;
   charset utf-8;
-  charset_types text/html application/javascript;
+  charset_types application/javascript;
   client_body_temp_path $run;
   fastcgi_temp_path $run;
   server {
