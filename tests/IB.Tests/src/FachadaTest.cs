@@ -167,6 +167,18 @@ namespace IB.Tests
         }
 
         [Fact]
+        public void TransferenciaDeValorNegativoFalhaSemMoverSaldos()
+        {
+            fachada.InserirConta(NovaConta("52998224725", 1, 140, 10));
+            fachada.InserirConta(NovaConta("11144477735", 1, 141, 10));
+
+            Assert.Throws<IBException>(() => fachada.EfetuarTransferencia(NovaTransferencia(1, 140, 1, 141, -5)));
+
+            Assert.Equal(10, Saldo(1, 140));
+            Assert.Equal(10, Saldo(1, 141));
+        }
+
+        [Fact]
         public void ExtratoTrazTransferenciasDeEParaAContaDesdeODia()
         {
             fachada.InserirConta(NovaConta("52998224725", 2, 130, 100));

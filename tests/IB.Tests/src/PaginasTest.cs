@@ -176,14 +176,15 @@ namespace IB.Tests
         [Fact]
         public void VerExtrato()
         {
-            Transferir("2", "200", "101", "2,25", hoje);
+            string valor = "0," + aleatorio.Next(10, 99);
+            Transferir("1", "101", "100", valor, hoje);
             navegador.Enviar("btnConfirmar", "Confirmar");
 
             navegador.Abrir("SolicitarExtrato.aspx");
-            string html = navegador.Enviar("txtAgencia", "2", "txtConta", "200", "txtDiaInicial", "1", "btnVerExtrato", "Ver extrato");
+            string html = navegador.Enviar("txtAgencia", "1", "txtConta", "100", "txtDiaInicial", "1", "btnVerExtrato", "Ver extrato");
 
             Assert.Equal("VisualizarRelatorioExtrato.aspx", navegador.Pagina);
-            Assert.Contains("<td>2,25</td>", html);
+            Assert.Contains("<td>1</td><td>101</td><td>101</td><td>1</td><td>100</td><td>" + valor + "</td>", html);
             navegador.Abrir("SolicitarExtrato.aspx");
             Assert.Contains(ManipuladorMensagens.ContaNaoExistente,
                 navegador.Enviar("txtAgencia", "2", "txtConta", "999", "txtDiaInicial", "1", "btnVerExtrato", "Ver extrato"));
