@@ -37,9 +37,17 @@ namespace IB.Cadastros
         public void Transferir(int numeroAgenciaOrigem, int numeroContaOrigem, int numeroAgenciaDestino, int numeroContaDestino, double valor)
         {
             // The debit runs first so a short balance throws before the destination is credited;
-            // if the credit then fails, the debit has already been applied.
+            // if the credit then fails, the debit is given back to the origin.
             this.Debitar(numeroAgenciaOrigem, numeroContaOrigem, valor);
-            this.Creditar(numeroAgenciaDestino, numeroContaDestino, valor);
+            try
+            {
+                this.Creditar(numeroAgenciaDestino, numeroContaDestino, valor);
+            }
+            catch
+            {
+                contas.AtualizarSaldo(numeroAgenciaOrigem, numeroContaOrigem, valor);
+                throw;
+            }
         }
         public void Debitar(int numeroAgencia, int numeroConta, double valor)
         {
@@ -61,6 +69,11 @@ namespace IB.Cadastros
         public void Creditar(int numeroAgencia, int numeroConta, double valor)
         {
             ValidarValor(valor);
+            // An unknown account would take the credit without a trace.
+            if (contas.PesquisarConta(numeroAgencia, numeroConta).Conta.Count == 0)
+            {
+                throw new IB.Util.ContaInexistenteException();
+            }
             contas.AtualizarSaldo(numeroAgencia, numeroConta, valor);
         }
         private static void ValidarValor(double valor)

@@ -39,10 +39,11 @@ namespace IB.Cadastros
 
                 try
                 {
-                    // The class is named in the configuration; only exceptions are translated
-                    // here, so a missing class that yields null leaves unique null and returns
-                    // null.
+                    // The class is named in the configuration; a class that is not in the
+                    // library yields null, which is reported as not found too.
                     unique = (CamadaAcessoDados.IFabrica)assembly.CreateInstance(XmlIBConfig.GetInstance().ClasseFabricaCamadaAcessoDados);
+                    if(unique == null)
+                        throw new IBException(ManipuladorMensagens.ClasseNaoEncontrada);
                 }
                 catch
                 {

@@ -42,11 +42,16 @@ namespace IB.CamadaAcessoDadosAcess
             // themselves.
             conexao.Open();
 
-            OleDbCommand cmdConta = new OleDbCommand(stringSql, conexao);
-            cmdConta.Parameters.AddWithValue("valor", valor);
-            cmdConta.ExecuteNonQuery();
-
-            GerenciadorBD.FecharConexao(conexao);
+            try
+            {
+                OleDbCommand cmdConta = new OleDbCommand(stringSql, conexao);
+                cmdConta.Parameters.AddWithValue("valor", valor);
+                cmdConta.ExecuteNonQuery();
+            }
+            finally
+            {
+                GerenciadorBD.FecharConexao(conexao);
+            }
         }
 
         /// <summary>
@@ -64,6 +69,8 @@ namespace IB.CamadaAcessoDadosAcess
         public Conta Pesquisar(string sql)
         {
             Conta conta = new Conta();
+            // Only Conta rows are loaded, without their clients.
+            conta.EnforceConstraints = false;
 
             OleDbConnection conexao = GerenciadorBD.Conexao;
 

@@ -22,42 +22,56 @@ namespace IB.CamadaAcessoDadosAcess
         public void Inserir(Transferencia transferencia) 
         {
             OleDbConnection conexao = GerenciadorBD.Conexao;
+            // The two inserts and the read of the new number share one open connection and one
+            // transaction; closing the connection without Commit rolls both inserts back.
+            conexao.Open();
+            OleDbTransaction transacao = conexao.BeginTransaction();
 
-            string sql = "SELECT * FROM Transacao";
-            OleDbDataAdapter dapTransacao = new OleDbDataAdapter(sql, conexao);
-            OleDbCommandBuilder cmdTransferencia = new OleDbCommandBuilder(dapTransacao);
+            try
+            {
+                string sql = "SELECT * FROM Transacao";
+                OleDbDataAdapter dapTransacao = new OleDbDataAdapter(sql, conexao);
+                dapTransacao.SelectCommand.Transaction = transacao;
+                OleDbCommandBuilder cmdTransferencia = new OleDbCommandBuilder(dapTransacao);
 
-            dapTransacao.Update(transferencia, "Transacao");
+                dapTransacao.Update(transferencia, "Transacao");
 
-            Transferencia transferenciaAux = new Transferencia();
+                Transferencia transferenciaAux = new Transferencia();
 
-            // Constraints are turned off on both datasets so partial loads and the copied key do
-            // not trip relations between the tables.
-            transferenciaAux.EnforceConstraints = false;
-            transferencia.EnforceConstraints = false;
-
-
-            // Takes the highest NumeroTransacao as the one just inserted; an insert by another
-            // client between the two statements would hand over the wrong number.
-            sql = "SELECT * FROM Transacao order by NumeroTransacao desc";
-
-            dapTransacao = new OleDbDataAdapter(sql, conexao);
-
-            dapTransacao.Fill(transferenciaAux, "Transacao");
-
-            // Only the first Transferencia row gets the number, so one transfer is expected per
-            // call.
-            transferencia.Transferencia[0].NumeroTransacao = transferenciaAux.Transacao[0].NumeroTransacao;
+                // Constraints are turned off on both datasets so partial loads and the copied key do
+                // not trip relations between the tables.
+                transferenciaAux.EnforceConstraints = false;
+                transferencia.EnforceConstraints = false;
 
 
-            // A new adapter and command builder are needed because the generated commands belong
-            // to the Transferencia table.
-            dapTransacao = new OleDbDataAdapter("SELECT * FROM Transferencia", conexao);
-            cmdTransferencia = new OleDbCommandBuilder(dapTransacao);
+                // Takes the highest NumeroTransacao as the one just inserted; another client's insert
+                // waits for this transaction's Commit, so it cannot come between the two statements.
+                sql = "SELECT * FROM Transacao order by NumeroTransacao desc";
 
-            dapTransacao.Update(transferencia, "Transferencia");
+                dapTransacao = new OleDbDataAdapter(sql, conexao);
+                dapTransacao.SelectCommand.Transaction = transacao;
 
-            GerenciadorBD.FecharConexao(conexao);
+                dapTransacao.Fill(transferenciaAux, "Transacao");
+
+                // Only the first Transferencia row gets the number, so one transfer is expected per
+                // call.
+                transferencia.Transferencia[0].NumeroTransacao = transferenciaAux.Transacao[0].NumeroTransacao;
+
+
+                // A new adapter and command builder are needed because the generated commands belong
+                // to the Transferencia table.
+                dapTransacao = new OleDbDataAdapter("SELECT * FROM Transferencia", conexao);
+                dapTransacao.SelectCommand.Transaction = transacao;
+                cmdTransferencia = new OleDbCommandBuilder(dapTransacao);
+
+                dapTransacao.Update(transferencia, "Transferencia");
+
+                transacao.Commit();
+            }
+            finally
+            {
+                GerenciadorBD.FecharConexao(conexao);
+            }
         }
 
         public void EfetuarTransacao(Transferencia trans) 

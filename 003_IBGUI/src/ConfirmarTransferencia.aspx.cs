@@ -33,7 +33,8 @@ namespace IB.GUI {
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(!Page.IsPostBack)
+			// Once the transfer is done the session no longer holds it, so a reload shows no details.
+			if(!Page.IsPostBack && Session["Transferencia"] != null)
 			{
 				IB.Dados.Transferencia transf   = (IB.Dados.Transferencia) Session["Transferencia"];
 				int agenciaOrigem				= transf.Transferencia[0].NumeroAgenciaOrigem;

@@ -101,6 +101,9 @@ namespace IB.GUI {
 				
 		private void btnTransferencia_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
+
 			short agenciaOrigem					= Convert.ToInt16(txtAgenciaOrigem.Text.Trim());
 			int	  contaOrigem					= Convert.ToInt32(txtContaOrigem.Text.Trim());
 			short agenciaDestino				= Convert.ToInt16(txtAgenciaDestino.Text.Trim());

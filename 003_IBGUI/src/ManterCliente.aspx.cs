@@ -128,6 +128,9 @@ namespace IB.GUI {
 
 		private void btnInserir_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
+
 			IB.Dados.Cliente clienteProcurado			= IB.Servicos.Fachada.GetInstancia().PesquisarClientePorCpf(this.txtCpf.Text.Trim());
 
 			if(clienteProcurado.Cliente.Rows.Count == 0)
@@ -158,6 +161,9 @@ namespace IB.GUI {
 
 		private void btnConfirmar_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
+
 			IB.Dados.Cliente novoCliente			= new IB.Dados.Cliente();
 			novoCliente.Cliente.AddClienteRow(this.txtCpf.Text.Trim(),this.txtNome.Text.Trim());
 

@@ -58,6 +58,9 @@ namespace IB.GUI
 		
 		private void btnVerExtrato_Click(object sender, System.EventArgs e)
 		{	
+			if (!Page.IsValid)
+				return;
+
 			try
 			{
 				int agencia = Convert.ToInt32(this.txtAgencia.Text);

@@ -36,6 +36,8 @@ namespace IB.GUI
 				this.rptRelatorioExtrato = new RelatorioExtrato();
 
 				DSRelatorioExtrato ds =(DSRelatorioExtrato)Session["RelatorioExtrato"];
+				if (ds == null)
+					Response.Redirect("SolicitarExtrato.aspx");
 
 				this.rptRelatorioExtrato.SetDataSource(ds);
 				this.crystalReportViewer1.ReportSource = rptRelatorioExtrato;

@@ -48,7 +48,8 @@ namespace IB.Servicos
         public void EfetuarTransferencia(Transferencia transferencia)
         {
             // Only the first row of the transfer is read. Balances are moved before the transfer
-            // is recorded, so if Transferir throws, no transfer row is inserted.
+            // is recorded, so if Transferir throws, no transfer row is inserted; if recording
+            // fails, the balances are moved back.
             contas.Transferir(
                 (int)transferencia.Transferencia[0].NumeroAgenciaOrigem,
                 transferencia.Transferencia[0].NumeroContaOrigem,
@@ -57,7 +58,20 @@ namespace IB.Servicos
                 transferencia.Transferencia[0].Valor);
 
             // Reached only when Transferir returned without throwing.
-            transferencias.Inserir(transferencia);
+            try
+            {
+                transferencias.Inserir(transferencia);
+            }
+            catch
+            {
+                contas.Transferir(
+                    (int)transferencia.Transferencia[0].NumeroAgenciaDestino,
+                    transferencia.Transferencia[0].NumeroContaDestino,
+                    (int)transferencia.Transferencia[0].NumeroAgenciaOrigem,
+                    transferencia.Transferencia[0].NumeroContaOrigem,
+                    transferencia.Transferencia[0].Valor);
+                throw;
+            }
         }
     }
 }

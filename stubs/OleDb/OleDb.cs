@@ -39,6 +39,27 @@ namespace System.Data.OleDb
         {
             sqlite.Close();
         }
+
+        // SQLite's BEGIN IMMEDIATE: other writers wait until Commit, or until Close rolls it back.
+        public OleDbTransaction BeginTransaction()
+        {
+            return new OleDbTransaction(sqlite.BeginTransaction());
+        }
+    }
+
+    public class OleDbTransaction
+    {
+        internal readonly SqliteTransaction sqlite;
+
+        internal OleDbTransaction(SqliteTransaction sqlite)
+        {
+            this.sqlite = sqlite;
+        }
+
+        public void Commit()
+        {
+            sqlite.Commit();
+        }
     }
 
     public class OleDbCommand
@@ -64,6 +85,11 @@ namespace System.Data.OleDb
                     int.Parse(m.Groups[3].Value), int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value))
                     .ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "'");
             }
+        }
+
+        public OleDbTransaction Transaction
+        {
+            set { sqlite.Transaction = value.sqlite; }
         }
 
         public OleDbParameterCollection Parameters

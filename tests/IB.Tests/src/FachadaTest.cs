@@ -179,6 +179,40 @@ namespace IB.Tests
         }
 
         [Fact]
+        public void TransferenciaParaContaInexistenteNaoDebitaAOrigem()
+        {
+            fachada.InserirConta(NovaConta("52998224725", 1, 150, 40));
+
+            Assert.Throws<IBException>(() => fachada.EfetuarTransferencia(NovaTransferencia(1, 150, 1, 999, 15)));
+
+            Assert.Equal(40, Saldo(1, 150));
+        }
+
+        [Fact]
+        public void TransferenciaQueNaoSeRegistraDesfazSaldosETransacao()
+        {
+            fachada.InserirConta(NovaConta("52998224725", 1, 160, 40));
+            fachada.InserirConta(NovaConta("11144477735", 1, 161, 0));
+            object transacoes = BaseDados.Consultar("SELECT COUNT(*) FROM Transacao");
+
+            // A database error while recording this transfer, and no other.
+            BaseDados.Consultar("CREATE TRIGGER Falha BEFORE INSERT ON Transferencia WHEN NEW.NumeroContaOrigem = 160 " +
+                "BEGIN SELECT RAISE(ABORT, 'falha'); END");
+            try
+            {
+                Assert.Throws<IBException>(() => fachada.EfetuarTransferencia(NovaTransferencia(1, 160, 1, 161, 15)));
+            }
+            finally
+            {
+                BaseDados.Consultar("DROP TRIGGER Falha");
+            }
+
+            Assert.Equal(40, Saldo(1, 160));
+            Assert.Equal(0, Saldo(1, 161));
+            Assert.Equal(transacoes, BaseDados.Consultar("SELECT COUNT(*) FROM Transacao"));
+        }
+
+        [Fact]
         public void ExtratoTrazTransferenciasDeEParaAContaDesdeODia()
         {
             fachada.InserirConta(NovaConta("52998224725", 2, 130, 100));

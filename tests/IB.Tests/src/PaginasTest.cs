@@ -75,6 +75,7 @@ namespace IB.Tests
             Assert.Contains(ManipuladorMensagens.CPFObrigatorio, navegador.Enviar("txtCpf", "", "btnInserir", "Inserir"));
             navegador.Abrir("ManterCliente.aspx");
             Assert.Contains(ManipuladorMensagens.CPFInvalido, navegador.Enviar("txtCpf", "52998224726", "btnInserir", "Inserir"));
+            Assert.DoesNotContain("name=\"btnConfirmar\"", navegador.Html);
             navegador.Abrir("ManterCliente.aspx");
             navegador.Enviar("txtCpf", NovoCpf(), "btnInserir", "Inserir");
             Assert.Contains(ManipuladorMensagens.NomeObrigatorio, navegador.Enviar("txtNome", "", "btnConfirmar", "Confirmar"));
@@ -136,6 +137,8 @@ namespace IB.Tests
             foreach (string dado in new[] { "Maria da Silva", "52998224725", "João Souza", "11144477735", "100", "101", "1,5", hoje })
                 Assert.Contains(dado, html);
             Assert.Contains(ManipuladorMensagens.TransferenciaRealizadaSucesso, navegador.Enviar("btnConfirmar", "Confirmar"));
+            // Reloaded once the session no longer holds the transfer.
+            Assert.Contains(ManipuladorMensagens.TransferenciaRealizadaSucesso, navegador.Abrir("ConfirmarTransferencia.aspx?TransferenciaEfetuada=sim"));
 
             Transferir("1", "100", "101", "1", hoje);
             navegador.Enviar("btnCancelar", "Cancelar");
@@ -149,6 +152,7 @@ namespace IB.Tests
             Assert.Contains(ManipuladorMensagens.AgenciaContaDestinoNaoExiste, Transferir("1", "100", "999", "1", hoje));
             Assert.Contains(ManipuladorMensagens.DataInvalida, Transferir("1", "100", "101", "1", DateTime.Today.AddDays(-1).ToString("dd/MM/yyyy")));
             Assert.Contains(ManipuladorMensagens.DataInvalida, Transferir("1", "100", "101", "1", "31/02/" + (DateTime.Today.Year + 1)));
+            Assert.Contains(ManipuladorMensagens.CampoNumerico("Valor"), Transferir("1", "100", "101", "1x", hoje));
 
             Transferir("1", "100", "101", "99999999", hoje);
             // The message travels in the redirect's query, whose accents this client misreads: its
@@ -176,7 +180,8 @@ namespace IB.Tests
         [Fact]
         public void VerExtrato()
         {
-            string valor = "0," + aleatorio.Next(10, 99);
+            // Never ends in 0, which the report would not show.
+            string valor = "0," + aleatorio.Next(100, 1000) + "1";
             Transferir("1", "101", "100", valor, hoje);
             navegador.Enviar("btnConfirmar", "Confirmar");
 
@@ -188,13 +193,17 @@ namespace IB.Tests
             navegador.Abrir("SolicitarExtrato.aspx");
             Assert.Contains(ManipuladorMensagens.ContaNaoExistente,
                 navegador.Enviar("txtAgencia", "2", "txtConta", "999", "txtDiaInicial", "1", "btnVerExtrato", "Ver extrato"));
+            navegador.Abrir("SolicitarExtrato.aspx");
+            Assert.Contains(ManipuladorMensagens.DiaInicialEntre30e31,
+                navegador.Enviar("txtAgencia", "1", "txtConta", "100", "txtDiaInicial", "300", "btnVerExtrato", "Ver extrato"));
         }
 
         [Fact]
         public void ErroNaoTratadoLevaAPaginaDeErro()
         {
-            // With no transfer in the session, ConfirmarTransferencia fails.
-            Exception erro = Assert.Throws<Exception>(() => navegador.Abrir("ConfirmarTransferencia.aspx"));
+            // With no transfer in the session, confirming one fails.
+            navegador.Abrir("ConfirmarTransferencia.aspx");
+            Exception erro = Assert.Throws<Exception>(() => navegador.Enviar("btnConfirmar", "Confirmar"));
 
             Assert.Contains("ApresentarMensagemErro.aspx", erro.Message);
             Assert.Contains(ManipuladorMensagens.ErroProcessamento, erro.Message);
