@@ -1,16 +1,16 @@
 #!/usr/bin/env bash
-# Builds the application, lays out the site in 003_IBGUI/web (bin/ and a database made from the
+# Builds the application, lays out the site in IB.GUI/web (bin/ and a database made from the
 # schema if there is none) and serves it with fastcgi-mono-server4 behind nginx on 127.0.0.1.
 # IB_PORT chooses the port (8080 by default; fastcgi takes the next one); bash stop.sh stops both servers.
 set -e
 cd "$(dirname "$0")"
-site=$PWD/003_IBGUI/web
+site=$PWD/IB.GUI/web
 run=$PWD/.run
 port=${IB_PORT:-8080}
 dotnet build IB.slnx -v q -nologo
 mkdir -p "$site/bin" "$run"
-cp 003_IBGUI/bin/Debug/net48/*.dll 002_IBCamadaAcessoDadosAcess/bin/Debug/net48/IB.CamadaAcessoDadosAcess.dll "$site/bin/"
-[ -f "$site/IB/IB.db" ] || sqlite3 "$site/IB/IB.db" < 002_IBCamadaAcessoDadosAcess/IB.sql
+cp IB.GUI/bin/Debug/net48/*.dll IB.CamadaAcessoDadosAcess/bin/Debug/net48/IB.CamadaAcessoDadosAcess.dll "$site/bin/"
+[ -f "$site/IB/IB.db" ] || sqlite3 "$site/IB/IB.db" < IB.CamadaAcessoDadosAcess/IB.sql
 bash stop.sh 2> /dev/null || true
 cat > "$run/nginx.conf" <<CONF
 pid $run/nginx.pid;

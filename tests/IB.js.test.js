@@ -1,9 +1,9 @@
-// The pages' client script, 003_IBGUI/web/IB.js, run on a page and its popup modelled as plain objects.
+// The pages' client script, IB.GUI/web/IB.js, run on a page and its popup modelled as plain objects.
 const test = require('node:test');
 const assert = require('node:assert');
 const fs = require('fs');
 const vm = require('vm');
-const script = fs.readFileSync(__dirname + '/../003_IBGUI/web/IB.js', 'utf8');
+const script = fs.readFileSync(__dirname + '/../IB.GUI/web/IB.js', 'utf8');
 
 function formulario() {
   return { elements: { hiddenCpf: { value: '' }, txtConta: { value: '' } }, hiddenConfirmaExclusao: { value: '' },
