@@ -52,10 +52,10 @@ namespace IB.Cadastros
         public void Debitar(int numeroAgencia, int numeroConta, double valor)
         {
             ValidarValor(valor);
-            Dados.Conta Conta = contas.PesquisarConta(numeroAgencia, numeroConta);
+            Dados.Conta conta = contas.PesquisarConta(numeroAgencia, numeroConta);
             // Only the first row of the DSConta result is read as the balance; a balance exactly
             // equal to valor is allowed, taking it to zero.
-            if (((Dados.DSConta)Conta).Conta[0].Saldo >= valor)
+            if (conta.Conta[0].Saldo >= valor)
             {
                 // The repository receives a signed delta, so a debit is passed as the negated
                 // amount.

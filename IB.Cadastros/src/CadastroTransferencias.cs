@@ -8,7 +8,7 @@ namespace IB.Cadastros
         CamadaAcessoDados.IRepositorioTransferencias transferencias;
         public CadastroTransferencias()
         {
-            transferencias =  FabricaAbstrata.GetInstancia().RepositorioTranferencia;
+            transferencias =  FabricaAbstrata.GetInstancia().RepositorioTransferencia;
         }
         public void Inserir(Dados.Transferencia transferencia)
         {

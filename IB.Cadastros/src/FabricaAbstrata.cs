@@ -14,7 +14,7 @@ namespace IB.Cadastros
 
         public abstract CamadaAcessoDados.IRepositorioContas RepositorioConta { get; }
 
-        public abstract CamadaAcessoDados.IRepositorioTransferencias RepositorioTranferencia { get; }
+        public abstract CamadaAcessoDados.IRepositorioTransferencias RepositorioTransferencia { get; }
 
         public abstract CamadaAcessoDados.IRelatorios Relatorios { get; }
 

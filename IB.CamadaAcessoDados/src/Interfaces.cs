@@ -9,7 +9,7 @@ namespace IB.CamadaAcessoDados
     {
         IRepositorioClientes RepositorioCliente { get; }
         IRepositorioContas RepositorioConta { get; }
-        IRepositorioTransferencias RepositorioTranferencia { get; }
+        IRepositorioTransferencias RepositorioTransferencia { get; }
         IRelatorios Relatorios { get; }
     }
 

@@ -18,7 +18,7 @@ namespace IB.CamadaAcessoDadosAcess
             get { return new RepositorioContasAcess(); }
         }
 
-        public IRepositorioTransferencias RepositorioTranferencia
+        public IRepositorioTransferencias RepositorioTransferencia
         {
             get { return new RepositorioTransferenciasAcess(); }
         }

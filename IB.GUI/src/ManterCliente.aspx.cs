@@ -82,7 +82,7 @@ namespace IB.GUI {
 		/// </summary>
 		private void InitializeComponent()
 		{    
-			this.imgBtnPesquisarCliente.Click += new System.Web.UI.ImageClickEventHandler(this.imgBtnPesquisarBusca_Click);
+			this.imgBtnPesquisarCliente.Click += new System.Web.UI.ImageClickEventHandler(this.imgBtnPesquisarCliente_Click);
 			this.txtCpfCValidator.ServerValidate +=new ServerValidateEventHandler(this.txtCpfCValidator_ServerValidate);
 			this.btnInserir.Click += new System.EventHandler(this.btnInserir_Click);
 			this.btnAtualizar.Click += new System.EventHandler(this.btnAtualizar_Click);
@@ -242,7 +242,7 @@ namespace IB.GUI {
 		
 		#endregion
 
-		private void imgBtnPesquisarBusca_Click(object sender, System.Web.UI.ImageClickEventArgs e)
+		private void imgBtnPesquisarCliente_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 		
 		}

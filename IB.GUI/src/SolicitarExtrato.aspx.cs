@@ -29,7 +29,7 @@ namespace IB.GUI
 		protected System.Web.UI.WebControls.RequiredFieldValidator txtAgenciaRFValidator;
 		protected System.Web.UI.WebControls.RequiredFieldValidator txtContaRFValidator;
 		protected System.Web.UI.WebControls.RequiredFieldValidator txtDiaInicialRFValidator;
-		protected System.Web.UI.WebControls.RangeValidator txtAgenciaRangeValidator;
+		protected System.Web.UI.WebControls.RangeValidator txtDiaInicialRangeValidator;
 		protected System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
 
 		#endregion	
@@ -47,7 +47,7 @@ namespace IB.GUI
 			txtAgenciaRFValidator.ErrorMessage = ManipuladorMensagens.CampoObrigatorio("número da agência");
 			txtContaRFValidator.ErrorMessage = ManipuladorMensagens.CampoObrigatorio("número da conta");
 			txtDiaInicialRFValidator.ErrorMessage = ManipuladorMensagens.CampoObrigatorio("dia inicial do extrato");
-			txtAgenciaRangeValidator.ErrorMessage = ManipuladorMensagens.DiaInicialEntre30e31;
+			txtDiaInicialRangeValidator.ErrorMessage = ManipuladorMensagens.DiaInicialEntre1e31;
 			txtAgenciaREValidator.ErrorMessage = ManipuladorMensagens.ValorDeveSerNumerico("Número da agência");
 			txtContaREValidator.ErrorMessage = ManipuladorMensagens.ValorDeveSerNumerico("Número da conta");
 		}

@@ -22,13 +22,13 @@ namespace IB.GUI
 			bool blnValido = true;
 			if( strCPF.Length == 11 && System.Text.RegularExpressions.Regex.IsMatch(strCPF, "^[0-9]+$") && strCPF != "00000000000" && strCPF != "11111111111" && strCPF != "22222222222" && strCPF != "33333333333" && strCPF != "44444444444" && strCPF != "55555555555" && strCPF != "66666666666" && strCPF != "77777777777" && strCPF != "88888888888" && strCPF != "99999999999" )
 			{                                      
-				int tam = 0;
+				int soma = 0;
 				for(int cont=0; cont<9; cont++)
 				{
-					tam += Convert.ToInt32(strCPF[cont].ToString()) * (10 - cont);
+					soma += Convert.ToInt32(strCPF[cont].ToString()) * (10 - cont);
 				}
 
-				int resultado = 11 - (tam % 11);
+				int resultado = 11 - (soma % 11);
 				if( resultado == 10 || resultado == 11)
 				{
 					resultado = 0;
@@ -40,14 +40,14 @@ namespace IB.GUI
 				}
 				else
 				{
-					tam = 0;
+					soma = 0;
 
 					for(int cont=0; cont<10; cont++)
 					{
-						tam += Convert.ToInt32(strCPF[cont].ToString()) * (11 - cont);
+						soma += Convert.ToInt32(strCPF[cont].ToString()) * (11 - cont);
 					}
 
-					resultado = 11 - (tam % 11);
+					resultado = 11 - (soma % 11);
 					if( resultado == 10 || resultado == 11 )
 					{
 						resultado = 0;

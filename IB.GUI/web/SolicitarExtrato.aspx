@@ -23,7 +23,7 @@
     <asp:RequiredFieldValidator id="txtContaRFValidator" runat="server" ControlToValidate="txtConta" Display="None" />
     <asp:RegularExpressionValidator id="txtContaREValidator" runat="server" ControlToValidate="txtConta" ValidationExpression="\d+" Display="None" />
     <asp:RequiredFieldValidator id="txtDiaInicialRFValidator" runat="server" ControlToValidate="txtDiaInicial" Display="None" />
-    <asp:RangeValidator id="txtAgenciaRangeValidator" runat="server" ControlToValidate="txtDiaInicial" Type="Integer" MinimumValue="1" MaximumValue="31" Display="None" />
+    <asp:RangeValidator id="txtDiaInicialRangeValidator" runat="server" ControlToValidate="txtDiaInicial" Type="Integer" MinimumValue="1" MaximumValue="31" Display="None" />
     <p><asp:Button id="btnVerExtrato" runat="server" Text="Ver extrato" /></p>
     <asp:ValidationSummary id="ValidationSummary1" runat="server" ForeColor="Red" />
     <p><asp:Label id="lblMensagemErro" runat="server" ForeColor="Red" /></p>

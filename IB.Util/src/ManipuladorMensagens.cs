@@ -184,10 +184,7 @@ namespace IB.Util
             return "O campo '" + campo + "' deve ser preenchido com um valor numérico positivo!";
         }
 
-        /// <summary>
-        /// The text states the accepted range as 1 to 31.
-        /// </summary>
-        public static string DiaInicialEntre30e31
+        public static string DiaInicialEntre1e31
         {
             get { return "O dia inicial do extrato deve estar entre 1 e 31!"; }
         }

@@ -194,7 +194,7 @@ namespace IB.Tests
             Assert.Contains(ManipuladorMensagens.ContaNaoExistente,
                 navegador.Enviar("txtAgencia", "2", "txtConta", "999", "txtDiaInicial", "1", "btnVerExtrato", "Ver extrato"));
             navegador.Abrir("SolicitarExtrato.aspx");
-            Assert.Contains(ManipuladorMensagens.DiaInicialEntre30e31,
+            Assert.Contains(ManipuladorMensagens.DiaInicialEntre1e31,
                 navegador.Enviar("txtAgencia", "1", "txtConta", "100", "txtDiaInicial", "300", "btnVerExtrato", "Ver extrato"));
         }
 
