@@ -59,11 +59,7 @@ namespace IB.CamadaAcessoDadosAcess
         /// </summary>
         public Conta ObterTodasContas(int agencia)
         {
-          
-            Conta conta = new Conta();
-            conta.EnforceConstraints = false;
-            conta = Pesquisar("SELECT * FROM Conta WHERE NumeroAgencia=" + agencia);
-            return conta;
+            return Pesquisar("SELECT * FROM Conta WHERE NumeroAgencia=" + agencia);
         }
 
         public Conta Pesquisar(string sql)

@@ -169,7 +169,6 @@ namespace IB.GUI {
 			{
 				try
 				{
-					dataTransacao = DateTime.Now;
 					dataTransacao = new DateTime(ano,mes,dia,dataAtual.Hour,dataAtual.Minute,dataAtual.Second,dataAtual.Millisecond);
 					if((dia != dataTransacao.Day) || (mes != dataTransacao.Month))
 						throw new IB.Util.Excecoes.DataInvalidaException();

@@ -51,9 +51,9 @@ namespace IB.Servicos
             // is recorded, so if Transferir throws, no transfer row is inserted; if recording
             // fails, the balances are moved back.
             contas.Transferir(
-                (int)transferencia.Transferencia[0].NumeroAgenciaOrigem,
+                transferencia.Transferencia[0].NumeroAgenciaOrigem,
                 transferencia.Transferencia[0].NumeroContaOrigem,
-                (int)transferencia.Transferencia[0].NumeroAgenciaDestino,
+                transferencia.Transferencia[0].NumeroAgenciaDestino,
                 transferencia.Transferencia[0].NumeroContaDestino,
                 transferencia.Transferencia[0].Valor);
 
@@ -65,9 +65,9 @@ namespace IB.Servicos
             catch
             {
                 contas.Transferir(
-                    (int)transferencia.Transferencia[0].NumeroAgenciaDestino,
+                    transferencia.Transferencia[0].NumeroAgenciaDestino,
                     transferencia.Transferencia[0].NumeroContaDestino,
-                    (int)transferencia.Transferencia[0].NumeroAgenciaOrigem,
+                    transferencia.Transferencia[0].NumeroAgenciaOrigem,
                     transferencia.Transferencia[0].NumeroContaOrigem,
                     transferencia.Transferencia[0].Valor);
                 throw;

@@ -126,9 +126,7 @@ namespace IB.Servicos
 
         public Conta PesquisarConta(int agencia, int conta)
         {
-            // This new instance is replaced by the lookup result, or discarded when the lookup
-            // throws.
-            Conta ds = new Conta();
+            Conta ds = null;
             try
             {
                 ds = controladorBancario.PesquisarConta(agencia, conta);
@@ -170,11 +168,11 @@ namespace IB.Servicos
             return ds;
         }
 
-        public void EfetuarTransferencia(Transferencia tranferencia)
+        public void EfetuarTransferencia(Transferencia transferencia)
         {
             try
             {
-                controladorBancario.EfetuarTransferencia(tranferencia);
+                controladorBancario.EfetuarTransferencia(transferencia);
             }
             catch (SaldoInsuficienteException ex)
             {
