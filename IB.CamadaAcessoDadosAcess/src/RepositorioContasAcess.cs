@@ -130,12 +130,12 @@ namespace IB.CamadaAcessoDadosAcess
             Agencia agencia = new Agencia();
             OleDbConnection conexao = GerenciadorBD.Conexao;
 
-            OleDbDataAdapter dapConta = new OleDbDataAdapter
+            OleDbDataAdapter dapAgencia = new OleDbDataAdapter
                 ("select * from Agencia where NumeroAgencia =" + numeroAgencia, conexao);
 
-            MapeadorAccess.MapearTabelasConta(dapConta);
+            MapeadorAccess.MapearTabelasConta(dapAgencia);
 
-                dapConta.Fill(agencia, "Agencia");
+                dapAgencia.Fill(agencia, "Agencia");
 
                 GerenciadorBD.FecharConexao(conexao);
 
@@ -147,12 +147,12 @@ namespace IB.CamadaAcessoDadosAcess
             Agencia agencia = new Agencia();
             OleDbConnection conexao = GerenciadorBD.Conexao;
 
-            OleDbDataAdapter dapConta = new OleDbDataAdapter
+            OleDbDataAdapter dapAgencia = new OleDbDataAdapter
                 ("select * from Agencia", conexao);
 
-            MapeadorAccess.MapearTabelasConta(dapConta);
+            MapeadorAccess.MapearTabelasConta(dapAgencia);
 
-            dapConta.Fill(agencia, "Agencia");
+            dapAgencia.Fill(agencia, "Agencia");
 
             GerenciadorBD.FecharConexao(conexao);
 
